@@ -724,7 +724,6 @@ namespace TrackingANPR
                 {
                     existPlate = new Plate();
                     existPlate.text = plate.text;
-                    existPlate.count = 1;
                     existPlate.alphanumeric = plate.alphanumeric;
                     existPlate.timeCreate = DateTime.Now;
                 }
@@ -746,6 +745,7 @@ namespace TrackingANPR
                 existPlate.count++;
                 existPlate.lastAppear = DateTime.Now;
                 existPlate.Save();
+                session.plate_id = existPlate.id;
 
                 // Snapshot of the counter for both the label and the item, so the two show the
                 // same number.

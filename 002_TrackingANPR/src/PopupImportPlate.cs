@@ -47,9 +47,6 @@ namespace TrackingANPR
         }
         private void PopupImportPlate_Load(object sender, EventArgs e)
         {
-            // EPPlus refuses to open packages until a license context is set, so this must run
-            // before any sheet is read.
-            OfficeOpenXml.ExcelPackage.LicenseContext = OfficeOpenXml.LicenseContext.Commercial;
             txt_filePath.Text = TGMTregistry.GetInstance().ReadString(this.Name + "txt_filePath", "");
 
             // Character codes 65 to 90 are the letters A to Z, so item index 0 is column A. The
