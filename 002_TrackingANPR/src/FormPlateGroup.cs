@@ -101,11 +101,6 @@ namespace TrackingANPR
                 return;
             if (MessageBox.Show("Bạn có chắc muốn xóa nhóm " + _group.name + "?", "Xác nhận xóa", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
-            DeleteGroup();
-        }
-
-        private void DeleteGroup()
-        {
             _group.Delete();
             LoadGroups();
         }
