@@ -195,14 +195,15 @@ internal static unsafe class Module1
 		{
 			File.Delete(png);
 		}
-		// TSV columns: level page block par line word left top width height conf text; words are level 5.
+		// TSV columns: level page block par line word left top width height conf text; words are level 5,
+		// and a word scored 0 or below is one tesseract rejected.
 		string read = "";
 		double confSum = 0;
 		int words = 0, x0 = int.MaxValue, y0 = int.MaxValue, x1 = 0, y1 = 0;
 		foreach (string line in lines)
 		{
 			string[] f = line.TrimEnd('\r').Split('\t');
-			if (f.Length < 12 || f[0] != "5" || f[11].Trim().Length == 0)
+			if (f.Length < 12 || f[0] != "5" || f[11].Trim().Length == 0 || double.Parse(f[10], CultureInfo.InvariantCulture) <= 0)
 				continue;
 			int l = int.Parse(f[6]), tp = int.Parse(f[7]);
 			x0 = Math.Min(x0, l); y0 = Math.Min(y0, tp);

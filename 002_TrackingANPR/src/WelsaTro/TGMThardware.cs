@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
@@ -43,20 +42,10 @@ namespace WelsaTro
 
         public static void GetMemory(out double totalMB, out double availableMB, out double percentUsed)
         {
-            if (Environment.OSVersion.Platform == PlatformID.Unix)
-            {
-                var info = File.ReadAllLines("/proc/meminfo").Select(l => l.Split(new[] { ':', ' ' }, StringSplitOptions.RemoveEmptyEntries))
-                    .Where(p => p.Length > 1).ToDictionary(p => p[0], p => double.Parse(p[1]) / 1024);
-                totalMB = info["MemTotal"];
-                availableMB = info.TryGetValue("MemAvailable", out double available) ? available : info["MemFree"];
-            }
-            else
-            {
-                MEMORYSTATUSEX status = new MEMORYSTATUSEX();
-                GlobalMemoryStatusEx(status);
-                totalMB = status.ullTotalPhys / 1024.0 / 1024.0;
-                availableMB = status.ullAvailPhys / 1024.0 / 1024.0;
-            }
+            MEMORYSTATUSEX status = new MEMORYSTATUSEX();
+            GlobalMemoryStatusEx(status);
+            totalMB = status.ullTotalPhys / 1024.0 / 1024.0;
+            availableMB = status.ullAvailPhys / 1024.0 / 1024.0;
             percentUsed = totalMB > 0 ? (totalMB - availableMB) * 100 / totalMB : 0;
         }
     }
