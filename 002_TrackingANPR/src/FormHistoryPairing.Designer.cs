@@ -198,6 +198,7 @@ namespace TrackingANPR
             // timerClear
             // 
             this.timerClear.Interval = 2000;
+            this.timerClear.Tick += new System.EventHandler(this.timerClear_Tick);
             // 
             // statusStrip1
             // 

@@ -112,6 +112,8 @@ namespace TrackingANPR
             _sessions.Reverse();
             _rows.Reverse();
             // The thumbnail caches are keyed by row index and no longer match after the reverse.
+            foreach (Bitmap thumb in _imageFrameIns.Values.Concat(_imageFrameOuts.Values))
+                thumb.Dispose();
             _imageFrameOuts.Clear();
             _imageFrameIns.Clear();
             dataGridView1.Refresh();
@@ -182,6 +184,12 @@ namespace TrackingANPR
             timerClear.Start();
         }
 
+        private void timerClear_Tick(object sender, EventArgs e)
+        {
+            timerClear.Stop();
+            lblMessage.Text = "";
+        }
+
         private void btn_search_Click(object sender, EventArgs e)
         {
             LoadSessions();
@@ -189,6 +197,8 @@ namespace TrackingANPR
 
         private void btn_export_Click(object sender, EventArgs e)
         {
+            if (workerExport.IsBusy)
+                return;
             // The path is relative to the working directory, for example
             // report\lich_su_<from>__<to>.xlsx with dates in yyyy-MM-dd form.
             _excelPath = $@"report\lich_su_{txt_fromDate.Value.ToString("yyyy-MM-dd")}";
@@ -207,8 +217,20 @@ namespace TrackingANPR
                 return;
             }
 
+            string status = "";
+            if (rd_checkedIn.Checked)
+            {
+                status = "Trong bãi";
+            }
+            else if (rd_checkedOut.Checked)
+            {
+                status = "Đã về";
+            }
+
             circle1.Visible = true;
-            workerExport.RunWorkerAsync();
+            // The filters are read here, on the form's thread, and handed to the worker.
+            workerExport.RunWorkerAsync(Tuple.Create(PlateGroupMgr.GetSelectedGroup(_plateGroups, cb_group.SelectedIndices),
+                GetSeletedCamera(), txt_fromDate.Value, txt_toDate.Value, status, txt_search.Text, rd_exportFullPath.Checked));
         }
 
         private void btn_checkout_Click(object sender, EventArgs e)
@@ -229,7 +251,7 @@ namespace TrackingANPR
                 if (!row.IsChecked || row.session.status == "Đã về" ||
                     row.session.status == Status.DaVeNgoaiLe)
                     continue;
-                // The session is fetched again rather than updating the grid's copy.
+                // The session is fetched again, and the grid is reloaded below to show it.
                 Session session = SessionMgr.GetSession(row.session.id);
                 session.checkoutTime = DateTime.Now;
                 session.status = Status.DaVeNgoaiLe;
@@ -237,6 +259,7 @@ namespace TrackingANPR
                 total++;
             }
 
+            LoadSessions();
             PrintSuccess($"Đã checkout thành công {total} lượt xe");
         }
 
@@ -374,9 +397,10 @@ namespace TrackingANPR
         private void dataGridView1_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             int cbSize = 20;
-            // The box is centred across the cell width; for example, a 40-pixel column gives an
-            // offset of 10 and a box 20 pixels wide.
+            // The box is centred in the cell; for example, a 40-pixel column gives an offset of 10
+            // and a box 20 pixels wide, and a 100-pixel row an offset of 40.
             int cbOffset = (e.CellBounds.Width - cbSize) / 2;
+            int cbOffsetY = (e.CellBounds.Height - cbSize) / 2;
 
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0 &&
                 dataGridView1.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
@@ -388,9 +412,9 @@ namespace TrackingANPR
                 ControlPaint.DrawCheckBox(
                     e.Graphics,
                     e.CellBounds.X + cbOffset,
-                    e.CellBounds.Y + cbOffset,
+                    e.CellBounds.Y + cbOffsetY,
                     e.CellBounds.Width - 2 * cbOffset,
-                    e.CellBounds.Height - 2 * cbOffset,
+                    e.CellBounds.Height - 2 * cbOffsetY,
                     check ? ButtonState.Checked : ButtonState.Normal);
 
                 // Handled skips the default checkbox painting for the cell.
@@ -456,6 +480,10 @@ namespace TrackingANPR
             {
                 _imagePath = Program.saveDir + _session.framePathOut;
             }
+            else
+            {
+                _imagePath = "";
+            }
         }
 
         private void btn_copyImage_Click(object sender, EventArgs e)
@@ -493,21 +521,10 @@ namespace TrackingANPR
         #endregion
         private void workerExport_DoWork(object sender, DoWorkEventArgs e)
         {
-            List<int> groupIDs = PlateGroupMgr.GetSelectedGroup(_plateGroups, cb_group.SelectedIndices);
-            List<int> cameraIDs = GetSeletedCamera();
-            string status = "";
-            if (rd_checkedIn.Checked)
-            {
-                status = "Trong bãi";
-            }
-            else if (rd_checkedOut.Checked)
-            {
-                status = "Đã về";
-            }
-
-            bool rs = SessionMgr.ExportExcel(_excelPath, groupIDs, cameraIDs, txt_fromDate.Value, txt_toDate.Value,
-                status,
-                txt_search.Text, rd_exportFullPath.Checked);
+            var filter = (Tuple<List<int>, List<int>, DateTime, DateTime, string, string, bool>)e.Argument;
+            bool rs = SessionMgr.ExportExcel(_excelPath, filter.Item1, filter.Item2, filter.Item3, filter.Item4,
+                filter.Item5,
+                filter.Item6, filter.Item7);
             e.Result = rs;
         }
 
@@ -581,6 +598,8 @@ namespace TrackingANPR
             // about to be cleared.
             dataGridView1.Rows.Clear();
 
+            foreach (Bitmap thumb in _imageFrameIns.Values.Concat(_imageFrameOuts.Values))
+                thumb.Dispose();
             _imageFrameOuts.Clear();
             _imageFrameIns.Clear();
             _rows.Clear();
@@ -591,7 +610,7 @@ namespace TrackingANPR
             List<int> groupIDs = PlateGroupMgr.GetSelectedGroup(_plateGroups, cb_group.SelectedIndices);
 
             // An empty status means no status filter. This mapping is repeated in
-            // workerExport_DoWork, so the two must be kept in step.
+            // btn_export_Click, so the two must be kept in step.
             string status = "";
             if (rd_checkedIn.Checked)
             {

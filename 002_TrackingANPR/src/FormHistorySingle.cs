@@ -175,6 +175,12 @@ namespace TrackingANPR
             timerClear.Start();
         }
 
+        private void timerClear_Tick(object sender, EventArgs e)
+        {
+            timerClear.Stop();
+            lblMessage.Text = "";
+        }
+
         private void btn_search_Click(object sender, EventArgs e)
         {
             LoadSessions();
@@ -182,6 +188,8 @@ namespace TrackingANPR
 
         private void btn_export_Click(object sender, EventArgs e)
         {
+            if (workerExport.IsBusy)
+                return;
             // The relative path is resolved against the current directory. The name is built from
             // both dates in yyyy-MM-dd form.
             _excelPath = "report\\lich_su_" + txt_fromDate.Value.ToString("yyyy-MM-dd");
@@ -199,7 +207,9 @@ namespace TrackingANPR
                 return;
             }
             circle1.Visible = true;
-            workerExport.RunWorkerAsync();
+            // The filters are read here, on the form's thread, and handed to the worker.
+            workerExport.RunWorkerAsync(Tuple.Create(PlateGroupMgr.GetSelectedGroup(_plateGroups, cb_group.SelectedIndices),
+                GetSeletedCamera(), txt_fromDate.Value, txt_toDate.Value, txt_search.Text, rd_exportFullPath.Checked));
         }
 
         private void rd_desc_CheckedChanged(object sender, EventArgs e)
@@ -217,6 +227,8 @@ namespace TrackingANPR
                 // The thumbnail caches are keyed by row index, not by session. After a reverse,
                 // each cached image would belong to a different row, so they must be dropped
                 // before the refresh.
+                foreach (Bitmap thumb in _imagePlates.Values.Concat(_imageFrames.Values))
+                    thumb.Dispose();
                 _imagePlates.Clear();
                 _imageFrames.Clear();
                 dataGridView1.Refresh();
@@ -361,9 +373,10 @@ namespace TrackingANPR
         private void dataGridView1_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             int padding = 20;
-            // The box is centred horizontally. For example, a cell 40 wide gives margin (40 - 20)
-            // / 2 = 10 and a box 20 wide.
+            // The box is centred in the cell. For example, a cell 40 wide gives margin (40 - 20)
+            // / 2 = 10 and a box 20 wide, and a row 100 high a vertical margin of 40.
             int margin = (e.CellBounds.Width - padding) / 2;
+            int marginY = (e.CellBounds.Height - padding) / 2;
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
             {
                 if (dataGridView1.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
@@ -374,7 +387,7 @@ namespace TrackingANPR
 
                     e.PaintBackground(e.CellBounds, true);
                     ControlPaint.DrawCheckBox(e.Graphics, e.CellBounds.X + margin,
-                        e.CellBounds.Y + margin, e.CellBounds.Width - 2 * margin, e.CellBounds.Height - 2 * margin,
+                        e.CellBounds.Y + marginY, e.CellBounds.Width - 2 * margin, e.CellBounds.Height - 2 * marginY,
                         isChecked ? ButtonState.Checked : ButtonState.Normal);
                     e.Handled = true;
                 }
@@ -396,6 +409,10 @@ namespace TrackingANPR
                 // "#RRGGBB" or a named colour. Anything else throws during painting.
                 Color c = ColorTranslator.FromHtml(g.color);
                 dataGridView1.Rows[e.RowIndex].Cells[6].Style.BackColor = c;
+            }
+            else
+            {
+                dataGridView1.Rows[e.RowIndex].Cells[6].Style.BackColor = Color.Empty;
             }
         }
 
@@ -432,11 +449,15 @@ namespace TrackingANPR
             {
                 _imagePath = Program.saveDir + _session.platePathIn;
             }
+            else
+            {
+                _imagePath = "";
+            }
         }
 
         private void btn_copyImage_Click(object sender, EventArgs e)
         {
-            // _imagePath stays empty until the menu has opened over an image column at least once.
+            // _imagePath is empty unless the menu last opened over an image column.
             if (_imagePath == "") return;
 
             // Lấy đường dẫn full -> "c:/a/abc.jpg"
@@ -488,14 +509,12 @@ namespace TrackingANPR
 
         private void workerExport_DoWork(object sender, DoWorkEventArgs e)
         {
-            List<int> groupIds = PlateGroupMgr.GetSelectedGroup(_plateGroups, cb_group.SelectedIndices);
+            var filter = (Tuple<List<int>, List<int>, DateTime, DateTime, string, bool>)e.Argument;
 
-            List<int> cameras = GetSeletedCamera();
-
-            // The export re-runs the query from the current filter controls and ignores the loaded
-            // grid. If the filters changed after the last search, the file can differ from what is
-            // shown.
-            bool result = SessionMgr.ExportExcel(_excelPath, groupIds, cameras, txt_fromDate.Value, txt_toDate.Value, "", txt_search.Text, rd_exportFullPath.Checked);
+            // The export re-runs the query from the filter controls as they were at the click and
+            // ignores the loaded grid. If the filters changed after the last search, the file can
+            // differ from what is shown.
+            bool result = SessionMgr.ExportExcel(_excelPath, filter.Item1, filter.Item2, filter.Item3, filter.Item4, "", filter.Item5, filter.Item6);
             e.Result = result;
         }
 
@@ -569,6 +588,8 @@ namespace TrackingANPR
             // Clearing the rows here, before _sessions is replaced, stops CellValueNeeded from
             // reading stale indices while the lists are rebuilt.
             dataGridView1.Rows.Clear();
+            foreach (Bitmap thumb in _imagePlates.Values.Concat(_imageFrames.Values))
+                thumb.Dispose();
             _imagePlates.Clear();
             _imageFrames.Clear();
             _rows.Clear();

@@ -540,12 +540,12 @@ namespace TrackingANPR
         private void ShowHardwareUsage()
         {
             _cpuCounter = new PerformanceCounter("Processor", "% Processor Time", "_Total");
+            string diskUsage = "DATA: " + TGMTfile.GetDiskUsageInMB(Program.saveDir).ToString("N0") + " MB";
             TGMTthread.BeginInvokeSafe(this, () =>
             {
                 timerResource.Start();
+                lbl_diskUsage.Text = diskUsage;
             });
-
-            lbl_diskUsage.Text = "DATA: " + TGMTfile.GetDiskUsageInMB(Program.saveDir).ToString("N0") + " MB";
         }
 
         /// <summary>
@@ -603,8 +603,8 @@ namespace TrackingANPR
 
         /// <summary>
         /// Saves the frame and plate images, then builds the check-in or check-out session and adds
-        /// a result item. Any exception is swallowed, and the detection is then not shown. Image
-        /// paths are kept relative to Program.saveDir.
+        /// a result item. Any exception is shown in the status bar, and the detection is then not
+        /// shown. Image paths are kept relative to Program.saveDir.
         /// </summary>
         public void AddItem(Bitmap bmpFrame, Bitmap bmpPlate, int camIdx, Rectangle expandedRect, VehiclePlate plate)
         {
@@ -633,10 +633,9 @@ namespace TrackingANPR
                 }
 
                 // Save plate
-                using (Bitmap bmp = TGMTimage.FastClone(bmpPlate))
+                // A plate narrower than 200 px is saved scaled up to 200 px wide.
+                using (Bitmap bmp = bmpPlate.Width < 200 ? TGMTimage.ResizeBitmapByWidth(bmpPlate, 200) : TGMTimage.FastClone(bmpPlate))
                 {
-                    if (bmp.Width < 200)
-                        TGMTimage.ResizeBitmapByWidth(bmp, 200);
                     bmp.Save(Path.Combine(Program.saveDir, platePath), ImageFormat.Jpeg);
                 }
 
@@ -728,15 +727,15 @@ namespace TrackingANPR
                     existPlate.timeCreate = DateTime.Now;
                 }
 
-                Directory.CreateDirectory(Program.saveDir + "plates\\" + plate.alphanumeric);
+                Directory.CreateDirectory(Path.Combine(Program.saveDir, "plates\\" + plate.alphanumeric));
                 string platePath2 = Path.Combine("plates\\" + plate.alphanumeric, Path.GetFileName(platePath));
                 string framePath2 = Path.Combine("plates\\" + plate.alphanumeric, Path.GetFileName(framePath));
-                if (!File.Exists(platePath))
+                if (File.Exists(Path.Combine(Program.saveDir, platePath)))
                 {
                     File.Copy(Path.Combine(Program.saveDir, platePath), Path.Combine(Program.saveDir, platePath2), true);
                     existPlate.platePath = platePath2;
                 }
-                if (!File.Exists(framePath))
+                if (File.Exists(Path.Combine(Program.saveDir, framePath)))
                 {
                     File.Copy(Path.Combine(Program.saveDir, framePath), Path.Combine(Program.saveDir, framePath2), true);
                     existPlate.framePath = framePath2;
@@ -785,9 +784,9 @@ namespace TrackingANPR
                 }
                 _wpfResultList.AddItem(_item);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                PrintError(ex.Message);
             }
         }
 

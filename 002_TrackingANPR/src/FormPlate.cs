@@ -166,6 +166,12 @@ namespace TrackingANPR
             timerClear.Start();
         }
 
+        private void timerClear_Tick(object sender, EventArgs e)
+        {
+            timerClear.Stop();
+            lblMessage.Text = "";
+        }
+
         private void txt_search_OnButtonClick(object sender, EventArgs e)
         {
             LoadPlates();
@@ -216,7 +222,8 @@ namespace TrackingANPR
             // The button and spinner are restored in RunWorkerCompleted.
             btn_export.Enabled = false;
             circle1.Visible = true;
-            workerExport.RunWorkerAsync();
+            // The filters are read here, on the form's thread, and handed to the worker.
+            workerExport.RunWorkerAsync(Tuple.Create(PlateGroupMgr.GetSelectedGroup(_plateGroups, cb_group.SelectedIndices), txt_search.Text, rd_exportFullPath.Checked));
         }
 
         private void rd_desc_CheckedChanged(object sender, EventArgs e)
@@ -230,6 +237,8 @@ namespace TrackingANPR
                 _sort = text;
                 _plates.Reverse();
                 _rows.Reverse();
+                foreach (Bitmap thumb in _imagePlates.Values.Concat(_imageFrames.Values))
+                    thumb.Dispose();
                 _imagePlates.Clear();
                 _imageFrames.Clear();
                 dataGridView1.Refresh();
@@ -376,19 +385,24 @@ namespace TrackingANPR
                 Color fromHtml = ColorTranslator.FromHtml(plateGroup.color);
                 dataGridView1.Rows[e.RowIndex].Cells[COL_GROUP].Style.BackColor = fromHtml;
             }
+            else
+            {
+                dataGridView1.Rows[e.RowIndex].Cells[COL_GROUP].Style.BackColor = Color.Empty;
+            }
         }
 
         private void dataGridView1_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            // Draws a 20 px wide box with the same inset on all four sides. For the 50 px checkbox
-            // column the inset is (50 - 20) / 2 = 15.
+            // Draws a 20 px box centred in the cell. For the 50 px checkbox column the side inset
+            // is (50 - 20) / 2 = 15, and for a 100 px row the top inset is 40.
             int num = 20;
             int num2 = (e.CellBounds.Width - num) / 2;
+            int num3 = (e.CellBounds.Height - num) / 2;
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && dataGridView1.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
             {
                 bool value = (bool)dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
                 e.PaintBackground(e.CellBounds, true);
-                ControlPaint.DrawCheckBox(e.Graphics, e.CellBounds.X + num2, e.CellBounds.Y + num2, e.CellBounds.Width - 2 * num2, e.CellBounds.Height - 2 * num2, value ? ButtonState.Checked : ButtonState.Normal);
+                ControlPaint.DrawCheckBox(e.Graphics, e.CellBounds.X + num2, e.CellBounds.Y + num3, e.CellBounds.Width - 2 * num2, e.CellBounds.Height - 2 * num3, value ? ButtonState.Checked : ButtonState.Normal);
                 // Handled stops the grid from painting its own checkbox over this one.
                 e.Handled = true;
             }
@@ -416,6 +430,10 @@ namespace TrackingANPR
             {
                 Plate session = _session;
                 _imagePath = Program.saveDir + session.platePath;
+            }
+            else
+            {
+                _imagePath = "";
             }
         }
 
@@ -469,8 +487,8 @@ namespace TrackingANPR
 
         private void workerExport_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            List<int> list = PlateGroupMgr.GetSelectedGroup(_plateGroups, cb_group.SelectedIndices);
-            bool flag = PlateMgr.ExportExcel(_excelPath, list, txt_search.Text, rd_exportFullPath.Checked);
+            var filter = (Tuple<List<int>, string, bool>)e.Argument;
+            bool flag = PlateMgr.ExportExcel(_excelPath, filter.Item1, filter.Item2, filter.Item3);
             e.Result = flag;
         }
 
@@ -546,6 +564,8 @@ namespace TrackingANPR
             btn_export.Enabled = false;
             _plates.Clear();
             dataGridView1.Rows.Clear();
+            foreach (Bitmap thumb in _imagePlates.Values.Concat(_imageFrames.Values))
+                thumb.Dispose();
             _imagePlates.Clear();
             _imageFrames.Clear();
             _rows.Clear();
@@ -798,6 +818,7 @@ namespace TrackingANPR
             // timerClear
             // 
             this.timerClear.Interval = 2000;
+            this.timerClear.Tick += new EventHandler(this.timerClear_Tick);
             // 
             // statusStrip1
             // 

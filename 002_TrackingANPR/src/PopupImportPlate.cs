@@ -115,7 +115,9 @@ namespace TrackingANPR
                 _groups.Add(item);
                 cb_group.Items.Add(item.name);
             }
-            cb_group.SelectedIndex = TGMTregistry.GetInstance().ReadInt(this.Name + "cb_group", -1);
+            // A saved index past the groups left, after a group was deleted, selects nothing.
+            int savedIndex = TGMTregistry.GetInstance().ReadInt(this.Name + "cb_group", -1);
+            cb_group.SelectedIndex = savedIndex < cb_group.Items.Count ? savedIndex : -1;
             // _group stays null until a real selection exists.
             if (cb_group.SelectedIndex == -1) { _group = null; return; }
             _group = _groups[cb_group.SelectedIndex];
@@ -123,6 +125,8 @@ namespace TrackingANPR
 
         private void btn_import_Click(object sender, EventArgs e)
         {
+            if (backgroundWorker1.IsBusy)
+                return;
             if (!File.Exists(txt_filePath.Text))
             {
                 MessageBox.Show("File không tồn tại, vui lòng chọn lại file excel", "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -136,9 +140,9 @@ namespace TrackingANPR
                 return;
             }
 
-            // All three choices must be set before the worker starts. The placeholder group counts
-            // as selected here, since its index is 0.
-            if (cb_fullName.SelectedIndex == -1 || cb_plate.SelectedIndex == -1 || cb_group.SelectedIndex == -1)
+            // All three choices must be set before the worker starts. The placeholder group at
+            // index 0 is no choice.
+            if (cb_fullName.SelectedIndex == -1 || cb_plate.SelectedIndex == -1 || cb_group.SelectedIndex <= 0)
             {
                 MessageBox.Show("Vui lòng chọn cột Họ tên, cột Biển số và nhóm", "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -169,6 +173,7 @@ namespace TrackingANPR
             int fullname_col = data.Item2;
             int plate_col = data.Item3;
             int groupid = data.Item4;
+            string groupName = _groups.Find(g => g.id == groupid)?.name ?? "";
             int col_B = TGMTexcel.Col("B");
             int col_C = TGMTexcel.Col("C");
             int col_D = TGMTexcel.Col("D");
@@ -229,7 +234,8 @@ namespace TrackingANPR
                     // any spacing still match.
                     if (plate == "" || head_fullName.Contains("hoten") || fullName.Contains("hovaten") || fullName.Contains("Họ và tên") || head_plate.Contains("bienso") || plate.Contains("Biển số"))
                     {
-                        TGMTthread.BeginInvokeSafe(this, new Action(() => lbl_message.Text = $"Bỏ qua dòng {i} vì thiếu dữ liệu"));
+                        int skipped = i;
+                        TGMTthread.BeginInvokeSafe(this, new Action(() => lbl_message.Text = $"Bỏ qua dòng {skipped} vì thiếu dữ liệu"));
                     }
                     else
                     {
@@ -253,8 +259,8 @@ namespace TrackingANPR
                         p.alphanumeric = plate_alphanumeric;
                         p.fullName = fullName;
                         p.fullName_ascii = fullName_ascii;
-                        p.group_id = _group.id;
-                        p.groupName = _group.name;
+                        p.group_id = groupid;
+                        p.groupName = groupName;
                         p.Save();
                         // The worker thread must not touch controls, so the running totals are
                         // posted to the UI thread.
@@ -340,7 +346,7 @@ namespace TrackingANPR
             this.btn_import.Active1 = System.Drawing.Color.DodgerBlue;
             this.btn_import.Active2 = System.Drawing.Color.DeepSkyBlue;
             this.btn_import.BackColor = System.Drawing.Color.Transparent;
-            this.btn_import.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btn_import.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btn_import.Font = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Bold);
             this.btn_import.ForeColor = System.Drawing.Color.White;
             this.btn_import.Icon = null;

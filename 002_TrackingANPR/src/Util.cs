@@ -92,12 +92,12 @@ namespace TrackingANPR
             }
         }
         /// <summary>
-        /// The folder comes from now. The file name carries a millisecond stamp plus the plate
-        /// text, e.g. "...-12-30-45.123_ABC123.jpg".
+        /// The folder comes from the camera and now, as CreateTodayDir makes it. The file name
+        /// carries a millisecond stamp plus the plate text, e.g. "...-12-30-45.123_ABC123.jpg".
         /// </summary>
-        public static string GenFilePath(DateTime now, string alphanumeric) 
+        public static string GenFilePath(DateTime now, int camIdx, string alphanumeric) 
         {
-            return string.Format("{0}\\{1}\\{2}\\{3}\\", Program.saveDir, now.Year, now.ToString("MM"), now.ToString("dd"))
+            return string.Format("{0}\\Camera{1}\\{2}\\{3}\\{4}\\", Program.saveDir, camIdx + 1, now.Year, now.ToString("MM"), now.ToString("dd"))
                 + DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss.fff") + "_" + alphanumeric + ".jpg";
         }
 
@@ -149,6 +149,7 @@ namespace TrackingANPR
             using (Graphics g = Graphics.FromImage(bmp))
             {
                 var pen = new Pen(color, thickness);
+                var brush = new SolidBrush(color);
                 pen.LineJoin = System.Drawing.Drawing2D.LineJoin.Round;
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
@@ -156,10 +157,11 @@ namespace TrackingANPR
                 {
                     // Filled circle of radius thickness at every point except the last, under the
                     // segment to its neighbour.
-                    g.FillEllipse(new SolidBrush(color),points[i].X - thickness, points[i].Y -thickness, thickness * 2, thickness * 2);
+                    g.FillEllipse(brush,points[i].X - thickness, points[i].Y -thickness, thickness * 2, thickness * 2);
                     g.DrawLine(pen, points[i], points[i + 1]);
                 }
                 pen.Dispose();
+                brush.Dispose();
             }
             return bmp;
         }
@@ -291,8 +293,8 @@ namespace TrackingANPR
             }
         }
         /// <summary>
-        /// Removes files directly in saveDir, not in subfolders, whose last write is older than the
-        /// given number of days. A value of 0 or less disables it. Returns how many were deleted.
+        /// Removes files in saveDir and its subfolders whose last write is older than the given
+        /// number of days. A value of 0 or less disables it. Returns how many were deleted.
         /// </summary>
         public static int DeleteOldFiles()
         {
@@ -302,7 +304,7 @@ namespace TrackingANPR
             DateTime cutoff = DateTime.Now.AddDays(-Program.numDayDeleteOldData);
             int deleted = 0;
 
-            var files = Directory.GetFiles(Program.saveDir);
+            var files = Directory.GetFiles(Program.saveDir, "*", SearchOption.AllDirectories);
             foreach (var file in files)
             {
                 try

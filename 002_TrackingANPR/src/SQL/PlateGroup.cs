@@ -93,21 +93,20 @@ namespace TrackingANPR.SQL
         }
 
         /// <summary>
-        /// Reflects over public fields only; PlateGroup's members are properties, so this returns
-        /// an empty map.
+        /// Reflects over the public properties, which are PlateGroup's columns.
         /// </summary>
         public static Dictionary<string, string> GetExpectedColumns()
         {
             var expected = new Dictionary<string, string>();
 
-            FieldInfo[] fields = typeof(PlateGroup).GetFields(BindingFlags.Instance | BindingFlags.Public);
+            PropertyInfo[] fields = typeof(PlateGroup).GetProperties(BindingFlags.Instance | BindingFlags.Public);
 
             foreach (var field in fields)
             {
                 // Bỏ qua ID nếu bạn không muốn cho phép tạo cột ID mới
                 if (field.Name == "id") continue;
 
-                string sqlType = TGMTsqlite.GetSqlType(field.FieldType, field.Name);
+                string sqlType = TGMTsqlite.GetSqlType(field.PropertyType, field.Name);
                 expected[field.Name] = sqlType;
             }
 

@@ -431,9 +431,11 @@ namespace TrackingANPR.SQL
             this.framePathOut = TGMTsqlite.ReadString(row, "framePathOut");
             this.plate_id = TGMTsqlite.ReadInt(row, "plate_id", -1);
             // Tries the invariant culture first, then the current culture, so a score written
-            // under either decimal separator can still be read. Anything unparsable becomes 0.
+            // under either decimal separator can still be read. The invariant parse takes no
+            // group separator, so "0,85" is left to the current culture. Anything unparsable
+            // becomes 0.
             if (float.TryParse(TGMTsqlite.ReadString(row, "score"),
-              NumberStyles.Any, CultureInfo.InvariantCulture, out float number) ||
+              NumberStyles.Float, CultureInfo.InvariantCulture, out float number) ||
                 float.TryParse(TGMTsqlite.ReadString(row, "score"), out number))
             {
                 this.score = number;

@@ -283,9 +283,10 @@ namespace TrackingANPR.UC
                             {
                                 Detect(bmp);
                             }
-                            catch
+                            catch (Exception ex)
                             {
                                 _isReading.Set(false);
+                                FormMain.GetInstance().PrintError(ex.Message, 2000);
                             }
                             finally
                             {
@@ -474,7 +475,7 @@ namespace TrackingANPR.UC
         private void btn_takePicture_Click(object sender, EventArgs e)
         {
             var time = DateTime.Now;
-            var filename = $@"{Application.StartupPath}\{"input"}\{time.ToString("yyyy-MM-dd__hh-mm-ss")}{".jpg"}";
+            var filename = $@"{Application.StartupPath}\{"input"}\{time.ToString("yyyy-MM-dd__HH-mm-ss")}{".jpg"}";
             if (_displayWall == null)
             {
                 MessageBox.Show("Camera chưa kết nối", "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -489,6 +490,7 @@ namespace TrackingANPR.UC
             }
 
             frame.Save(filename, ImageFormat.Jpeg);
+            frame.Dispose();
             FormMain.GetInstance().PrintSuccess(filename, 2000);
 
             // Opens the saved snapshot with the program associated with .jpg files.
@@ -575,7 +577,6 @@ namespace TrackingANPR.UC
                         segmentedRect.X += rb.Left;
                         segmentedRect.Y += rb.Top;
                     }
-                    rectRoiCameras.Add(segmentedRect);
                     bool isOverlap = false;
                     Rectangle rc = frameSize.Expand(segmentedRect, Program.EXPAND_RATIO);
                     // A candidate whose expanded box IsOverlap reports against the frame (no ROI)
@@ -645,7 +646,16 @@ namespace TrackingANPR.UC
                     }
 
                     // The warp works on a copy, so polygon.corners stays as the segmentor gave it.
+                    // The corners are relative to the ROI crop and are moved to the full frame.
                     Point[] corners = (Point[])polygon.corners.Clone();
+                    if (_quad != null)
+                    {
+                        Rectangle rb = _quad.GetBounding();
+                        for (int i = 0; i < corners.Length; i++)
+                        {
+                            corners[i] = new Point(corners[i].X + rb.Left, corners[i].Y + rb.Top);
+                        }
+                    }
                     Bitmap warped0 = null;
                     try
                     {

@@ -294,8 +294,8 @@ namespace TrackingANPR.UC
             }
             catch (Exception ex)
             {
-                FormMain.GetInstance().PrintError(ex.Message, 2000);
-                _messageError = ex.Message;
+                // Shown and saved as a failed upload, as OnResponse does for a failed request.
+                OnResponse(0, ex.Message);
             }
             finally
             {

@@ -129,10 +129,11 @@ namespace TrackingANPR.UC
                 {
                     if (scrollViewer != null)
                     {
-                        // Each item is 136px high
+                        // Each item is 136px high. The stored offset stays the one before the
+                        // insert: when the list grows, ScrollChanged adds the growth to it.
                         double itemHeight = 136;                        
                         scrollViewer.ScrollToVerticalOffset(currentOffset + itemHeight);
-                        _previousScrollOffset = currentOffset + itemHeight;
+                        _previousScrollOffset = currentOffset;
                     }
                 }
             });
@@ -253,12 +254,10 @@ namespace TrackingANPR.UC
 
         public void RemoveOldestItem()
         {
-            // The count is read off the dispatcher, so it may be out of date when the removal
-            // runs.
-            if (_items.Count == 0) return;
-
             this.Dispatcher.Invoke(() =>
             {
+                // The count is read on the dispatcher, where the list is changed.
+                if (_items.Count == 0) return;
                 int lastIndex = _items.Count - 1;
                 _items.RemoveAt(lastIndex);
             });

@@ -52,10 +52,11 @@ namespace WelsaTro
 
         public bool SendMail(string toEmail, string subject, string content, string attachmentPath = "", byte[] chartPng = null)
         {
+            MailMessage msg = null;
             try
             {
                 MailAddress toAddress = new MailAddress(toEmail);
-                MailMessage msg = new MailMessage(m_fromEmail, toAddress);
+                msg = new MailMessage(m_fromEmail, toAddress);
 
                 // Default: plain text
                 msg.IsBodyHtml = false;
@@ -102,7 +103,13 @@ namespace WelsaTro
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Lỗi khi gửi email", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
+            }
+            finally
+            {
+                // Releases the attached file and the chart stream.
+                msg?.Dispose();
             }
         }
     }
