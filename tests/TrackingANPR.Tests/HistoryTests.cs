@@ -1,10 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data.SQLite;
+using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using OfficeOpenXml;
@@ -34,6 +39,19 @@ namespace TrackingANPR.Tests
             Assert.Equal(Ids(new[] { b }), Ids(SessionMgr.LoadSessions(All, new List<int> { 2 }, DateTime.MinValue, DateTime.MinValue, "")));
             Assert.Equal(Ids(new[] { b, c }), Ids(SessionMgr.LoadSessions(All, All, DateTime.MinValue, DateTime.MinValue, Status.DaVe)));
             Assert.Equal(Ids(new[] { a, c }), Ids(SessionMgr.LoadSessions(All, All, DateTime.MinValue, DateTime.MinValue, "", "51A")));
+
+            // A score saved and read under a culture with a decimal comma keeps its value.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("vi-VN");
+            try
+            {
+                Session comma = AddSession("29A-999.99", today.AddDays(-2), Status.DaVe, 1);
+                Assert.Equal(0.9f, SessionMgr.GetSession(comma.id).score);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             // The form opens on today's sessions of every group and camera.
             FormHistorySingle form = new FormHistorySingle();
@@ -70,6 +88,8 @@ namespace TrackingANPR.Tests
             foreach (SessionRow row in rows.Where(r => r.session.id != other.id))
                 row.IsChecked = true;
             Click(form, "btn_checkout_Click");
+            // The grid is reloaded, so a second checkout finds nothing left to check out.
+            Assert.Equal(Status.DaVeNgoaiLe, Get<List<SessionRow>>(form, "_rows").First(r => r.session.id == inside.id).session.status);
 
             Session checkedOut = SessionMgr.GetSession(inside.id);
             Assert.Equal(Status.DaVeNgoaiLe, checkedOut.status);
@@ -83,6 +103,29 @@ namespace TrackingANPR.Tests
             // The status filter "Trong bãi" now lists only the session still inside.
             Get<RadioButton>(form, "rd_checkedIn").Checked = true;
             Assert.Equal(new[] { other.id }, Get<List<SessionRow>>(form, "_rows").Select(r => r.session.id));
+
+            // The checkbox of a 100 px row is drawn 20 px high, in the middle of the cell.
+            DataGridView grid = Get<DataGridView>(form, "dataGridView1");
+            using (Bitmap bmp = new Bitmap(50, 100))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                Rectangle cell = new Rectangle(0, 0, 50, 100);
+                Call(form, "dataGridView1_CellPainting", grid, new DataGridViewCellPaintingEventArgs(grid, g, cell, cell, 0, 0,
+                    DataGridViewElementStates.None, false, false, "", grid.DefaultCellStyle, new DataGridViewAdvancedBorderStyle(), DataGridViewPaintParts.All));
+                List<int> drawn = Enumerable.Range(0, 100).Where(y => Enumerable.Range(0, 50).Any(x => bmp.GetPixel(x, y).GetBrightness() < 0.9f)).ToList();
+                Assert.InRange(drawn.First(), 38, 42);
+                Assert.InRange(drawn.Last(), 56, 62);
+            }
+
+            // A second click on export while the first runs waits for it.
+            BackgroundWorker worker = Get<BackgroundWorker>(form, "workerExport");
+            Assert.Equal("Bạn có muốn mở file excel?", Answer(DialogResult.No, () =>
+            {
+                Click(form, "btn_export_Click");
+                Click(form, "btn_export_Click");
+                while (worker.IsBusy)
+                    Application.DoEvents();
+            }));
             form.Close();
         }
 
@@ -120,6 +163,20 @@ namespace TrackingANPR.Tests
                 Assert.True(firstLine.Wait(20000));
                 Assert.StartsWith("EHLO", firstLine.Result);
 
+                // The server closes after the greeting: the failed send is shown, and the
+                // attached workbook is released.
+                Form box = null;
+                for (int i = 0; i < 400 && box == null; i++)
+                {
+                    Thread.Sleep(50);
+                    box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                }
+                Assert.Equal("Không gửi được email đến quanly@localhost", box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                File.Open(report, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+                box.Invoke(new Action(() => box.DialogResult = DialogResult.OK));
+                while (Application.OpenForms.Cast<Form>().Contains(box))
+                    Thread.Sleep(50);
+
                 // The workbook marks the day as reported.
                 DateTime marked = new DateTime(2020, 1, 1);
                 File.SetLastWriteTime(report, marked);
@@ -138,7 +195,7 @@ namespace TrackingANPR.Tests
         }
 
         [Fact]
-        public void HousekeepingDeletesOnlyOldFilesInSaveDirAndMigrationAddsMissingColumns()
+        public void HousekeepingDeletesOnlyOldFilesUnderSaveDirAndMigrationAddsMissingColumns()
         {
             Directory.CreateDirectory(Path.Combine(Program.saveDir, "Camera1"));
             string old = Path.Combine(Program.saveDir, "old.jpg");
@@ -153,7 +210,7 @@ namespace TrackingANPR.Tests
                 Program.numDayDeleteOldData = 0;
                 Assert.Equal(0, Util.DeleteOldFiles());
                 Program.numDayDeleteOldData = 30;
-                Assert.Equal(1, Util.DeleteOldFiles());
+                Assert.Equal(2, Util.DeleteOldFiles());
             }
             finally
             {
@@ -161,7 +218,13 @@ namespace TrackingANPR.Tests
             }
             Assert.False(File.Exists(old));
             Assert.True(File.Exists(recent));
-            Assert.True(File.Exists(nested));
+            Assert.False(File.Exists(nested));
+
+            // Today's folders hold the image paths made for each camera.
+            Program.cameras = new List<string> { "", "" };
+            Util.CreateTodayDir();
+            string image = Util.GenFilePath(DateTime.Now, 1, "51A12345");
+            Assert.True(Directory.Exists(image.Substring(0, image.LastIndexOf('\\') + 1)));
 
             // A Plate table from an older version, with one plate in it.
             SQLiteConnection connection = TGMTsqlite.GetInstance().GetConnection();
@@ -174,7 +237,15 @@ namespace TrackingANPR.Tests
                 cmd.ExecuteNonQuery();
             }
             Assert.Null(PlateMgr.FindPlate("51A12345"));
+            // A PlateGroup table from an older version, without colour and sound.
+            using (SQLiteCommand cmd = connection.CreateCommand())
+            {
+                cmd.CommandText = "DROP TABLE PlateGroup; CREATE TABLE PlateGroup(id INTEGER PRIMARY KEY AUTOINCREMENT, name TEXT, warning BOOLEAN, " +
+                    "ignore BOOLEAN, notify BOOLEAN, showColor BOOLEAN, isDeleted INTEGER DEFAULT 0)";
+                cmd.ExecuteNonQuery();
+            }
             Util.MigrateDatabase();
+            Assert.Equal("", AddGroup("Khách").color);
             Assert.Equal("51A-123.45", PlateMgr.FindPlate("51A12345").text);
             Assert.True(AddPlate("30F-222.22", null, "Trần Bình").id > 0);
             Assert.Equal("Tran Binh", PlateMgr.FindPlate("30F22222").fullName_ascii);

@@ -64,6 +64,7 @@ namespace TrackingANPR.Tests
         public void ImportAddsNewPlatesAndUpdatesKnownOnesInTheChosenGroup()
         {
             PlateGroup vip = AddGroup("VIP");
+            AddGroup("Khách");
             AddPlate("30F-222.22", null, "Cũ");
             using (ExcelPackage package = new ExcelPackage(new FileInfo("import.xlsx")))
             {
@@ -83,8 +84,13 @@ namespace TrackingANPR.Tests
             Get<Control>(popup, "txt_filePath").Text = Path.GetFullPath("import.xlsx");
             Get<ComboBox>(popup, "cb_fullName").SelectedIndex = 0;
             Get<ComboBox>(popup, "cb_plate").SelectedIndex = 1;
-            Get<ComboBox>(popup, "cb_group").SelectedIndex = 1;
+            // The placeholder "Chọn phân nhóm" is no group.
+            Get<ComboBox>(popup, "cb_group").SelectedIndex = 0;
+            Assert.Equal("Vui lòng chọn cột Họ tên, cột Biển số và nhóm", Answer(DialogResult.OK, () => Click(popup, "btn_import_Click")));
+            Assert.Single(PlateMgr.LoadPlates(new List<int>()));
 
+            // The worker imports into the group chosen at the click, whatever the combo shows later.
+            Get<ComboBox>(popup, "cb_group").SelectedIndex = 2;
             var args = new System.ComponentModel.DoWorkEventArgs(Tuple.Create(TGMTexcel.GetWorksheet("import.xlsx", 0), TGMTexcel.Col("A"), TGMTexcel.Col("B"), vip.id));
             Call(popup, "backgroundWorker1_DoWork", popup, args);
             Assert.Equal(Tuple.Create(1, 1), args.Result);
@@ -107,9 +113,12 @@ namespace TrackingANPR.Tests
         {
             File.WriteAllText("plates.xlsx", "not a workbook");
             Assert.Null(TGMTexcel.GetWorksheet("plates.xlsx", 0));
+            // The saved group is one that was deleted since; the dialog opens with none chosen.
+            TGMTregistry.GetInstance().SaveValue("PopupImportPlatecb_group", 3);
             PopupImportPlate popup = new PopupImportPlate();
             popup.Show();
             Get<Control>(popup, "txt_filePath").Text = Path.GetFullPath("plates.xlsx");
+            Assert.Equal(-1, Get<ComboBox>(popup, "cb_group").SelectedIndex);
             Assert.Equal("Không thể đọc file excel", Answer(DialogResult.OK, () => Click(popup, "btn_import_Click")));
             popup.Close();
         }

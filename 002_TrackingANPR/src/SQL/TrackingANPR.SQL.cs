@@ -430,8 +430,8 @@ namespace TrackingANPR.SQL
             this.platePathOut = TGMTsqlite.ReadString(row, "platePathOut");
             this.framePathOut = TGMTsqlite.ReadString(row, "framePathOut");
             this.plate_id = TGMTsqlite.ReadInt(row, "plate_id", -1);
-            // Tries the invariant culture first, then the current culture, so a score written
-            // under either decimal separator can still be read. The invariant parse takes no
+            // Tries the invariant culture first, then the current culture, so a score read back
+            // under either decimal separator can still be parsed. The invariant parse takes no
             // group separator, so "0,85" is left to the current culture. Anything unparsable
             // becomes 0.
             if (float.TryParse(TGMTsqlite.ReadString(row, "score"),
@@ -461,7 +461,7 @@ namespace TrackingANPR.SQL
                     $"'{checkinTime:yyyy-MM-dd HH:mm:ss}'," +
                     $"{TGMTsqlite.ToDateTime(checkoutTime)}," +
                     $"'{TGMTsqlite.EscapeSql(platePathIn)}','{TGMTsqlite.EscapeSql(framePathIn)}','{TGMTsqlite.EscapeSql(platePathOut)}','{TGMTsqlite.EscapeSql(framePathOut)}'," +
-                    $"'{string.Format("{0}", score)}'," +
+                    $"'{string.Format(CultureInfo.InvariantCulture, "{0}", score)}'," +
                     $"'{TGMTsqlite.EscapeSql(cameraID)}'," +
                     $"'{TGMTsqlite.EscapeSql(productName)}'," +
                     $"{(sentToCloud ? 1 : 0)}," +
@@ -486,7 +486,7 @@ namespace TrackingANPR.SQL
                 $"checkinTime='{checkinTime:yyyy-MM-dd HH:mm:ss}'," +
                 $"checkoutTime={TGMTsqlite.ToDateTime(checkoutTime)}," +
                 $"platePathIn='{TGMTsqlite.EscapeSql(platePathIn)}',framePathIn='{TGMTsqlite.EscapeSql(framePathIn)}',platePathOut='{TGMTsqlite.EscapeSql(platePathOut)}',framePathOut='{TGMTsqlite.EscapeSql(framePathOut)}'," +
-                $"score='{string.Format("{0}", score)}'," +
+                $"score='{string.Format(CultureInfo.InvariantCulture, "{0}", score)}'," +
                 $"cameraID='{TGMTsqlite.EscapeSql(cameraID)}',productName='{TGMTsqlite.EscapeSql(productName)}'," +
                 $"sentToCloud={(sentToCloud ? 1 : 0)}," +
                 $"plate_id={plate_id}," +

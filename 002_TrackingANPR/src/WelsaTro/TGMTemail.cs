@@ -43,10 +43,12 @@ namespace WelsaTro
         // Latest: allow inline chart
         public void SendMailAsync(string toEmail, string subject, string content, string attachmentPath = "", byte[] chartPng = null)
         {
-            // Run on a thread to avoid blocking UI thread
+            // Run on a thread to avoid blocking UI thread. No caller gets the result, so a failure
+            // is shown here.
             System.Threading.Tasks.Task.Run(() =>
             {
-                return SendMail(toEmail, subject, content, attachmentPath, chartPng);
+                if (!SendMail(toEmail, subject, content, attachmentPath, chartPng))
+                    MessageBox.Show("Không gửi được email đến " + toEmail, "Lỗi khi gửi email", MessageBoxButtons.OK, MessageBoxIcon.Error);
             });
         }
 
@@ -103,12 +105,12 @@ namespace WelsaTro
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, "Lỗi khi gửi email", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             finally
             {
                 // Releases the attached file and the chart stream.
+                msg?.Attachments.Dispose();
                 msg?.Dispose();
             }
         }
