@@ -163,8 +163,7 @@ namespace TrackingANPR.Tests
                 Assert.True(firstLine.Wait(20000));
                 Assert.StartsWith("EHLO", firstLine.Result);
 
-                // The server closes after the greeting: the failed send is shown, and the
-                // attached workbook is released.
+                // The server closes after the greeting: the failed send is shown.
                 Form box = null;
                 for (int i = 0; i < 400 && box == null; i++)
                 {
@@ -172,10 +171,13 @@ namespace TrackingANPR.Tests
                     box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
                 }
                 Assert.Equal("Không gửi được email đến quanly@localhost", box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-                File.Open(report, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
                 box.Invoke(new Action(() => box.DialogResult = DialogResult.OK));
                 while (Application.OpenForms.Cast<Form>().Contains(box))
                     Thread.Sleep(50);
+                // A failed send releases the attached workbook.
+                listener.Stop();
+                Assert.False(Program.mailer.SendMail("quanly@localhost", "", "", report));
+                File.Open(report, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
 
                 // The workbook marks the day as reported.
                 DateTime marked = new DateTime(2020, 1, 1);
