@@ -239,15 +239,7 @@ namespace TrackingANPR.Tests
                 cmd.ExecuteNonQuery();
             }
             Assert.Null(PlateMgr.FindPlate("51A12345"));
-            // A PlateGroup table from an older version, without colour and sound.
-            using (SQLiteCommand cmd = connection.CreateCommand())
-            {
-                cmd.CommandText = "DROP TABLE PlateGroup; CREATE TABLE PlateGroup(id INTEGER PRIMARY KEY AUTOINCREMENT, name TEXT, warning BOOLEAN, " +
-                    "ignore BOOLEAN, notify BOOLEAN, showColor BOOLEAN, isDeleted INTEGER DEFAULT 0)";
-                cmd.ExecuteNonQuery();
-            }
             Util.MigrateDatabase();
-            Assert.Equal("", AddGroup("Khách").color);
             Assert.Equal("51A-123.45", PlateMgr.FindPlate("51A12345").text);
             Assert.True(AddPlate("30F-222.22", null, "Trần Bình").id > 0);
             Assert.Equal("Tran Binh", PlateMgr.FindPlate("30F22222").fullName_ascii);

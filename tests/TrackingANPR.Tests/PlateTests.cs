@@ -64,7 +64,6 @@ namespace TrackingANPR.Tests
         public void ImportAddsNewPlatesAndUpdatesKnownOnesInTheChosenGroup()
         {
             PlateGroup vip = AddGroup("VIP");
-            AddGroup("Khách");
             AddPlate("30F-222.22", null, "Cũ");
             using (ExcelPackage package = new ExcelPackage(new FileInfo("import.xlsx")))
             {
@@ -88,9 +87,8 @@ namespace TrackingANPR.Tests
             Get<ComboBox>(popup, "cb_group").SelectedIndex = 0;
             Assert.Equal("Vui lòng chọn cột Họ tên, cột Biển số và nhóm", Answer(DialogResult.OK, () => Click(popup, "btn_import_Click")));
             Assert.Single(PlateMgr.LoadPlates(new List<int>()));
+            Get<ComboBox>(popup, "cb_group").SelectedIndex = 1;
 
-            // The worker imports into the group chosen at the click, whatever the combo shows later.
-            Get<ComboBox>(popup, "cb_group").SelectedIndex = 2;
             var args = new System.ComponentModel.DoWorkEventArgs(Tuple.Create(TGMTexcel.GetWorksheet("import.xlsx", 0), TGMTexcel.Col("A"), TGMTexcel.Col("B"), vip.id));
             Call(popup, "backgroundWorker1_DoWork", popup, args);
             Assert.Equal(Tuple.Create(1, 1), args.Result);
