@@ -14,13 +14,13 @@ public sealed partial class CameraWall
     IntPtr hglobalUni = Marshal.StringToHGlobalUni(url);
     try
     {
-      Module1.VW_AddCamera(mHandle, cameraId, (char*) hglobalUni.ToPointer(), hardwareDecoding);
+      NativeVideoWall.VW_AddCamera(mHandle, cameraId, (char*) hglobalUni.ToPointer(), hardwareDecoding);
     }
     finally
     {
       Marshal.FreeHGlobal(hglobalUni);
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -32,14 +32,14 @@ public sealed partial class CameraWall
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return false;
-    int num1 = 0;
-    int num2 = 0;
-    bool resolution = Module1.VW_GetCameraSourceResolution(mHandle, cameraId, &num1, &num2);
-    GC.KeepAlive((object) this);
-    if (!resolution)
+    int sourceWidth = 0;
+    int sourceHeight = 0;
+    bool hasResolution = NativeVideoWall.VW_GetCameraSourceResolution(mHandle, cameraId, &sourceWidth, &sourceHeight);
+    GC.KeepAlive(this);
+    if (!hasResolution)
       return false;
-    width = num1;
-    height = num2;
+    width = sourceWidth;
+    height = sourceHeight;
     return true;
   }
 
@@ -57,13 +57,13 @@ public sealed partial class CameraWall
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return false;
-    ulong num = 0;
-    Bitmap frame = (Bitmap) null;
-    bool latestAiFrame = Module1.VW_TryGetLatestAiFrame(mHandle, cameraId, lastFrameId, &num, ref frame);
-    GC.KeepAlive((object) this);
-    if (!latestAiFrame)
+    ulong frameId = 0;
+    Bitmap frame = null;
+    bool hasFrame = NativeVideoWall.VW_TryGetLatestAiFrame(mHandle, cameraId, lastFrameId, &frameId, ref frame);
+    GC.KeepAlive(this);
+    if (!hasFrame)
       return false;
-    latestFrameId = num;
+    latestFrameId = frameId;
     bitmap = frame;
     return true;
   }
@@ -79,8 +79,8 @@ public sealed partial class CameraWall
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return false;
-    bool flag = Module1.VW_SetCameraSegments(mHandle, cameraId, sourceWidth, sourceHeight, polygons, options);
-    GC.KeepAlive((object) this);
-    return flag;
+    bool segmentsSet = NativeVideoWall.VW_SetCameraSegments(mHandle, cameraId, sourceWidth, sourceHeight, polygons, options);
+    GC.KeepAlive(this);
+    return segmentsSet;
   }
 }

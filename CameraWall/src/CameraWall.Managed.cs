@@ -10,10 +10,10 @@ public sealed partial class CameraWall : IDisposable
 
   public unsafe CameraWall()
   {
-    this.m_handle = Module1.VW_Create();
+    this.m_handle = NativeVideoWall.VW_Create();
     // KeepAlive keeps this wrapper reachable until the native call has returned, so a finalizer
     // cannot release the handle while native code still uses it.
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private unsafe void ReleaseHandle()
@@ -24,8 +24,8 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return;
-    Module1.VW_Stop(mHandle);
-    Module1.VW_Destroy(this.m_handle);
+    NativeVideoWall.VW_Stop(mHandle);
+    NativeVideoWall.VW_Destroy(this.m_handle);
     this.m_handle = null;
   }
 
@@ -34,9 +34,9 @@ public sealed partial class CameraWall : IDisposable
   {
     if (this.m_handle == null)
       return false;
-    bool flag = Module1.VW_Initialize(this.m_handle, hwnd.ToPointer());
-    GC.KeepAlive((object) this);
-    return flag;
+    bool initialized = NativeVideoWall.VW_Initialize(this.m_handle, hwnd.ToPointer());
+    GC.KeepAlive(this);
+    return initialized;
   }
 
   public unsafe void Resize(int width, int height)
@@ -44,8 +44,8 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return;
-    Module1.VW_Resize(mHandle, width, height);
-    GC.KeepAlive((object) this);
+    NativeVideoWall.VW_Resize(mHandle, width, height);
+    GC.KeepAlive(this);
   }
 
   public unsafe void Start()
@@ -53,8 +53,8 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return;
-    Module1.VW_Start(mHandle);
-    GC.KeepAlive((object) this);
+    NativeVideoWall.VW_Start(mHandle);
+    GC.KeepAlive(this);
   }
 
   public unsafe void Stop()
@@ -62,8 +62,8 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return;
-    Module1.VW_Stop(mHandle);
-    GC.KeepAlive((object) this);
+    NativeVideoWall.VW_Stop(mHandle);
+    GC.KeepAlive(this);
   }
 
   public unsafe void RemoveCamera(int cameraId)
@@ -71,8 +71,8 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return;
-    Module1.VW_RemoveCamera(mHandle, cameraId);
-    GC.KeepAlive((object) this);
+    NativeVideoWall.VW_RemoveCamera(mHandle, cameraId);
+    GC.KeepAlive(this);
   }
 
   public unsafe void SetGridLayout(int rows, int cols)
@@ -80,8 +80,8 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return;
-    Module1.VW_SetGridLayout(mHandle, rows, cols);
-    GC.KeepAlive((object) this);
+    NativeVideoWall.VW_SetGridLayout(mHandle, rows, cols);
+    GC.KeepAlive(this);
   }
 
   public unsafe void SetStandardLayout(int count)
@@ -89,8 +89,8 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return;
-    Module1.VW_SetStandardLayout(mHandle, count);
-    GC.KeepAlive((object) this);
+    NativeVideoWall.VW_SetStandardLayout(mHandle, count);
+    GC.KeepAlive(this);
   }
 
   public unsafe void SetWideLayout(int count)
@@ -98,8 +98,8 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return;
-    Module1.VW_SetWideLayout(mHandle, count);
-    GC.KeepAlive((object) this);
+    NativeVideoWall.VW_SetWideLayout(mHandle, count);
+    GC.KeepAlive(this);
   }
 
   public unsafe void AssignCameraToCell(int cellId, int cameraId)
@@ -107,8 +107,8 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return;
-    Module1.VW_AssignCameraToCell(mHandle, cellId, cameraId);
-    GC.KeepAlive((object) this);
+    NativeVideoWall.VW_AssignCameraToCell(mHandle, cellId, cameraId);
+    GC.KeepAlive(this);
   }
 
   public unsafe void ClearCell(int cellId)
@@ -116,8 +116,8 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return;
-    Module1.VW_ClearCell(mHandle, cellId);
-    GC.KeepAlive((object) this);
+    NativeVideoWall.VW_ClearCell(mHandle, cellId);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -129,8 +129,8 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return -1;
-    int cellAt = Module1.VW_GetCellAt(mHandle, x, y);
-    GC.KeepAlive((object) this);
+    int cellAt = NativeVideoWall.VW_GetCellAt(mHandle, x, y);
+    GC.KeepAlive(this);
     return cellAt;
   }
 
@@ -142,24 +142,24 @@ public sealed partial class CameraWall : IDisposable
   {
     void* mHandle = this.m_handle;
     if (mHandle != null)
-      Module1.VW_ClearOverlaySelection(mHandle);
-    GC.KeepAlive((object) this);
+      NativeVideoWall.VW_ClearOverlaySelection(mHandle);
+    GC.KeepAlive(this);
   }
 
   public unsafe void ClearCellSprites(int cellId)
   {
     void* mHandle = this.m_handle;
     if (mHandle != null)
-      Module1.VW_ClearCellSprites(mHandle, cellId);
-    GC.KeepAlive((object) this);
+      NativeVideoWall.VW_ClearCellSprites(mHandle, cellId);
+    GC.KeepAlive(this);
   }
 
   public unsafe void ClearCellGraphics(int cellId)
   {
     void* mHandle = this.m_handle;
     if (mHandle != null)
-      Module1.VW_ClearCellGraphics(mHandle, cellId);
-    GC.KeepAlive((object) this);
+      NativeVideoWall.VW_ClearCellGraphics(mHandle, cellId);
+    GC.KeepAlive(this);
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
@@ -177,10 +177,9 @@ public sealed partial class CameraWall : IDisposable
       return false;
     // The unchecked cast keeps the ARGB bits as they are, so an opaque colour whose int form is
     // negative (alpha 0xFF) reaches native code as the same 32-bit pattern.
-    uint num = (uint) argb;
-    bool fromDisplayRect = Module1.VW_SetCameraRoiFromDisplayRect(mHandle, cameraId, x1, y1, x2, y2, num, thickness);
-    GC.KeepAlive((object) this);
-    return fromDisplayRect;
+    bool roiSet = NativeVideoWall.VW_SetCameraRoiFromDisplayRect(mHandle, cameraId, x1, y1, x2, y2, (uint) argb, thickness);
+    GC.KeepAlive(this);
+    return roiSet;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
@@ -205,10 +204,9 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return false;
-    uint num = (uint) argb;
-    bool quadEx = Module1.VW_SetCameraRoiFromSourceQuadEx(mHandle, cameraId, sourceWidth, sourceHeight, x1, y1, x2, y2, x3, y3, x4, y4, num, thickness, (int) lineStyle, dashLength, gapLength);
-    GC.KeepAlive((object) this);
-    return quadEx;
+    bool roiSet = NativeVideoWall.VW_SetCameraRoiFromSourceQuadEx(mHandle, cameraId, sourceWidth, sourceHeight, x1, y1, x2, y2, x3, y3, x4, y4, (uint) argb, thickness, (int) lineStyle, dashLength, gapLength);
+    GC.KeepAlive(this);
+    return roiSet;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
@@ -230,10 +228,9 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return false;
-    uint num = (uint) argb;
-    bool fromSourceQuad = Module1.VW_SetCameraRoiFromSourceQuad(mHandle, cameraId, sourceWidth, sourceHeight, x1, y1, x2, y2, x3, y3, x4, y4, num, thickness);
-    GC.KeepAlive((object) this);
-    return fromSourceQuad;
+    bool roiSet = NativeVideoWall.VW_SetCameraRoiFromSourceQuad(mHandle, cameraId, sourceWidth, sourceHeight, x1, y1, x2, y2, x3, y3, x4, y4, (uint) argb, thickness);
+    GC.KeepAlive(this);
+    return roiSet;
   }
 
   public unsafe void ClearCameraRoi(int cameraId)
@@ -241,8 +238,8 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return;
-    Module1.VW_ClearCameraRoi(mHandle, cameraId);
-    GC.KeepAlive((object) this);
+    NativeVideoWall.VW_ClearCameraRoi(mHandle, cameraId);
+    GC.KeepAlive(this);
   }
 
   public unsafe void ClearCameraFancyBoxes(int cameraId)
@@ -250,8 +247,8 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return;
-    Module1.VW_ClearCameraFancyBoxes(mHandle, cameraId);
-    GC.KeepAlive((object) this);
+    NativeVideoWall.VW_ClearCameraFancyBoxes(mHandle, cameraId);
+    GC.KeepAlive(this);
   }
 
   public unsafe void ClearCameraRectangles(int cameraId)
@@ -259,8 +256,8 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return;
-    Module1.VW_ClearCameraRectangles(mHandle, cameraId);
-    GC.KeepAlive((object) this);
+    NativeVideoWall.VW_ClearCameraRectangles(mHandle, cameraId);
+    GC.KeepAlive(this);
   }
 
   public unsafe void ClearCameraTrackLines(int cameraId)
@@ -268,8 +265,8 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return;
-    Module1.VW_ClearCameraTrackLines(mHandle, cameraId);
-    GC.KeepAlive((object) this);
+    NativeVideoWall.VW_ClearCameraTrackLines(mHandle, cameraId);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -291,8 +288,8 @@ public sealed partial class CameraWall : IDisposable
     void* mHandle = this.m_handle;
     if (mHandle == null)
       return;
-    Module1.VW_ClearCameraSegments(mHandle, cameraId);
-    GC.KeepAlive((object) this);
+    NativeVideoWall.VW_ClearCameraSegments(mHandle, cameraId);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -300,12 +297,12 @@ public sealed partial class CameraWall : IDisposable
   /// only the explicit path suppresses finalization.
   /// </summary>
   [HandleProcessCorruptedStateExceptions]
-  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
   {
-    if (A_0)
+    if (disposing)
     {
       this.ReleaseHandle();
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
     else
     {
@@ -319,7 +316,7 @@ public sealed partial class CameraWall : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

@@ -39,7 +39,7 @@ public sealed class TrackLineDto
   {
     this.TrackId = -1;
     // Points starts null, so consumers must handle a line that has no points yet.
-    this.Points = (Point[]) null;
+    this.Points = null;
     this.Argb = Color.Yellow.ToArgb();
     this.Thickness = 3f;
   }
@@ -62,8 +62,8 @@ public sealed class SegmentPolygonDto
     this.ClassName = string.Empty;
     this.Confidence = 0.0f;
     this.Rect = Rectangle.Empty;
-    this.Contour = (Point[]) null;
-    this.Corners = (Point[]) null;
+    this.Contour = null;
+    this.Corners = null;
     this.Argb = Color.Lime.ToArgb();
     this.ObjectId = -1;
   }
@@ -90,7 +90,7 @@ public sealed class SegmentDrawOptions
     // opacity.
     this.SelectedIndex = -1;
     this.EdgePadding = 0;
-	this.FillAlpha = 100;
+    this.FillAlpha = 100;
   }
 
   public bool DrawText;
@@ -120,7 +120,7 @@ public sealed class ImageSpriteDto
   {
     this.ImagePath = string.Empty;
     // Either ImagePath or Image may supply the picture; both start empty.
-    this.Image = (Bitmap) null;
+    this.Image = null;
     this.Label = string.Empty;
     this.X = 0.5f;
     this.Y = 0.5f;
