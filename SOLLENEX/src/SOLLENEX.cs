@@ -13,7 +13,7 @@ public class PlateSegmentor : IDisposable
 	public unsafe PlateSegmentor(string weightPath, string classesPath, int inputWidth, int inputHeight)
 	{
 		this.m_YOLOSeg = Module1.YOLOSeg_Create(weightPath, classesPath, inputWidth, inputHeight);
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	public unsafe bool IsLicenseActivated
@@ -64,7 +64,7 @@ public class PlateSegmentor : IDisposable
 			polygon.area = box->area;
 			segmented.polygons[i] = polygon;
 		}
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 		return segmented;
 	}
 
@@ -77,17 +77,17 @@ public class PlateSegmentor : IDisposable
 		this.m_YOLOSeg = null;
 	}
 
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		this.ReleaseHandle();
-		if (A_0)
-			GC.SuppressFinalize((object) this);
+		if (disposing)
+			GC.SuppressFinalize(this);
 	}
 
 	public void Dispose()
 	{
 		this.Dispose(true);
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	~PlateSegmentor()
@@ -106,7 +106,7 @@ public class PlateReader : IDisposable
 	public unsafe PlateReader()
 	{
 		this.m_OCR = Module1.OCR_Create();
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	/// <summary>
@@ -144,7 +144,7 @@ public class PlateReader : IDisposable
 		plate.scoreText = score;
 		plate.rect = new Rectangle(box[0], box[1], box[2], box[3]);
 		plate.area = box[2] * box[3];
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 		return plate;
 	}
 
@@ -157,17 +157,17 @@ public class PlateReader : IDisposable
 		this.m_OCR = null;
 	}
 
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		this.ReleaseHandle();
-		if (A_0)
-			GC.SuppressFinalize((object) this);
+		if (disposing)
+			GC.SuppressFinalize(this);
 	}
 
 	public void Dispose()
 	{
 		this.Dispose(true);
-		GC.KeepAlive((object) this);
+		GC.KeepAlive(this);
 	}
 
 	~PlateReader()
