@@ -93,13 +93,13 @@ namespace TrackingANPR.SQL
                 query += string.Format(" and (alphanumericIn like '%{0}%' or alphanumericOut like '%{0}%')", EscapeSql(search));
             }
 
-            DataSet ds_camera = TGMTsqlite.GetInstance().LoadData(query);
-            if (ds_camera == null)
+            DataSet ds = TGMTsqlite.GetInstance().LoadData(query);
+            if (ds == null)
             {
                 return list;
             }
 
-            DataTable table = ds_camera.Tables[0];
+            DataTable table = ds.Tables[0];
             if (table.Rows.Count == 0)
             {
                 return list;
@@ -136,13 +136,13 @@ namespace TrackingANPR.SQL
                 query += string.Format(" and checkinTime<= '{0}'", toDate.ToString("yyyy-MM-dd HH:mm:ss"));
             }
 
-            DataSet ds_camera = TGMTsqlite.GetInstance().LoadData(query);
-            if (ds_camera == null)
+            DataSet ds = TGMTsqlite.GetInstance().LoadData(query);
+            if (ds == null)
             {
                 return 0;
             }
 
-            DataTable table = ds_camera.Tables[0];
+            DataTable table = ds.Tables[0];
             return table.Rows.Count;
         }
 
@@ -150,13 +150,13 @@ namespace TrackingANPR.SQL
         {
             string query = string.Format("select * from Session where isDeleted='0' and id='{0}'", session_id);
 
-            DataSet ds_camera = TGMTsqlite.GetInstance().LoadData(query);
-            if (ds_camera == null)
+            DataSet ds = TGMTsqlite.GetInstance().LoadData(query);
+            if (ds == null)
             {
                 return null;
             }
 
-            DataTable table = ds_camera.Tables[0];
+            DataTable table = ds.Tables[0];
             if (table.Rows.Count == 0)
             {
                 return null;
@@ -176,13 +176,13 @@ namespace TrackingANPR.SQL
 
             string query = "select * from Session where isDeleted='0' and alphanumericIn='" + EscapeSql(alphanumeric) + "'  and status='Trong bãi'";
 
-            DataSet ds_camera = TGMTsqlite.GetInstance().LoadData(query);
-            if (ds_camera == null)
+            DataSet ds = TGMTsqlite.GetInstance().LoadData(query);
+            if (ds == null)
             {
                 return null;
             }
 
-            DataTable table = ds_camera.Tables[0];
+            DataTable table = ds.Tables[0];
             if (table.Rows.Count == 0)
             {
                 return null;

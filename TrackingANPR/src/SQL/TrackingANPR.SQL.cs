@@ -59,9 +59,9 @@ namespace TrackingANPR.SQL
             address = TGMTsqlite.ReadString(row, "address");
             // Parsed with the current culture. A missing or unparsable value falls back to the
             // load time instead of failing the row.
-            if (DateTime.TryParse(TGMTsqlite.ReadString(row, "timeCreate"), out DateTime timeCheckin))
+            if (DateTime.TryParse(TGMTsqlite.ReadString(row, "timeCreate"), out DateTime created))
             {
-                timeCreate = timeCheckin;
+                timeCreate = created;
             }
             else
             {
@@ -170,7 +170,7 @@ namespace TrackingANPR.SQL
     {
         public static List<Plate> LoadPlates(List<int> group_ids, string search = "")
         {
-            List<Plate> sessions = new List<Plate>();
+            List<Plate> plates = new List<Plate>();
             string sql = string.Format("select * from Plate where isDeleted='0'");
             // An empty search adds no text filter.
             if (search != "")
@@ -214,23 +214,21 @@ namespace TrackingANPR.SQL
             DataSet ds = TGMTsqlite.GetInstance().LoadData(sql);
             if (ds == null)
             {
-                return sessions;
+                return plates;
             }
             DataTable dt = ds.Tables[0];
             if (dt.Rows.Count == 0)
             {
-                return sessions;
+                return plates;
             }
             foreach (DataRow row in dt.Rows)
             {
-                var session = new Plate(row);
-                sessions.Add(session);
+                plates.Add(new Plate(row));
             }
-            return sessions;
+            return plates;
         }
         public static int CountTotalPlate()
         {
-            List<Plate> sessions = new List<Plate>();
             // Counts every row, including soft-deleted ones, so this can exceed
             // LoadPlates(...).Count.
             string sql = string.Format("select * from Plate");
