@@ -489,32 +489,32 @@ namespace TrackingANPR
         private void btn_copyImage_Click(object sender, EventArgs e)
         {
             if (_imagePath == "") return;
-            string freshPath = Path.GetFullPath(_imagePath);
-            Clipboard.SetFileDropList(new System.Collections.Specialized.StringCollection { freshPath });
+            string fullPath = Path.GetFullPath(_imagePath);
+            Clipboard.SetFileDropList(new System.Collections.Specialized.StringCollection { fullPath });
             PrintSuccess("Copied! Now open any folder and press Ctrl+V to paste.");
         }
 
         private void btn_copyImgPath_Click(object sender, EventArgs e)
         {
             if (_imagePath == "") return;
-            string freshPath = Path.GetFullPath(_imagePath);
-            Clipboard.SetText(freshPath);
+            string fullPath = Path.GetFullPath(_imagePath);
+            Clipboard.SetText(fullPath);
             PrintSuccess("Image path copied to clipboard");
         }
 
         private void btn_openImage_Click(object sender, EventArgs e)
         {
             if (_imagePath == "") return;
-            string freshPath = Path.GetFullPath(_imagePath);
-            System.Diagnostics.Process.Start(freshPath);
+            string fullPath = Path.GetFullPath(_imagePath);
+            System.Diagnostics.Process.Start(fullPath);
         }
 
         private void btn_openInFolder_Click(object sender, EventArgs e)
         {
             if (_imagePath == "") return;
-            string freshPath = Path.GetFullPath(_imagePath);
+            string fullPath = Path.GetFullPath(_imagePath);
             // /select highlights the file in explorer
-            string args = $"/select, \"{freshPath}\"";
+            string args = $"/select, \"{fullPath}\"";
             System.Diagnostics.Process.Start("explorer.exe", args);
         }
 
@@ -574,13 +574,13 @@ namespace TrackingANPR
             if (!string.IsNullOrEmpty(selectedStr))
             {
                 string[] strArr = selectedStr.Split(',');
-                int[] selectedEvent = new int[strArr.Length];
+                int[] indices = new int[strArr.Length];
                 for (int i = 0; i < strArr.Length; i++)
                 {
-                    selectedEvent[i] = int.Parse(strArr[i]);
+                    indices[i] = int.Parse(strArr[i]);
                 }
 
-                cb_group.SelectedIndices = selectedEvent.ToList();
+                cb_group.SelectedIndices = indices.ToList();
             }
             else
             {
@@ -633,7 +633,7 @@ namespace TrackingANPR
             for (var i = 0; i < _sessions.Count; i++)
             {
                 Session session = _sessions[i];
-                string img = session.textIn == "" ? session.textOut : session.textIn;
+                string text = session.textIn == "" ? session.textOut : session.textIn;
                 // Whichever of the in and out reads is non-empty is shown, with the entry value
                 // taking priority.
                 string plate = session.alphanumericIn == "" ? session.alphanumericOut : session.alphanumericIn;
@@ -649,7 +649,7 @@ namespace TrackingANPR
                         i + 1,
                         "",
                         "",
-                        img,
+                        text,
                         plate,
                         session.status,
                         session.groupName,

@@ -150,7 +150,7 @@ namespace TrackingANPR
 
             for (int i = 0; i < _rows.Count; i++)
             {
-                SessionRow r = (SessionRow)_rows[i];
+                SessionRow r = _rows[i];
                 if (r.IsChecked)
                 {
                     // Records are deleted by session id, not by row. The grid is reloaded

@@ -14,7 +14,7 @@ namespace TrackingANPR
 {
     public class FormPlate : Form
     {
-        private Plate _session;
+        private Plate _plate;
         private PlateGroup _group;
         private static FormPlate m_instance;
         private System.ComponentModel.IContainer components;
@@ -179,8 +179,8 @@ namespace TrackingANPR
 
         private void btn_delete_Click(object sender, EventArgs e)
         {
-            int num = _rows.Count(r => r.IsChecked);
-            if (MessageBox.Show("Bạn có chắc muốn xóa " + num + " dòng đã chọn?", "Xác nhận xóa", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.No)
+            int count = _rows.Count(r => r.IsChecked);
+            if (MessageBox.Show("Bạn có chắc muốn xóa " + count + " dòng đã chọn?", "Xác nhận xóa", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.No)
             {
                 // Every checked plate is deleted, then the reload rebuilds _rows, which clears all
                 // check marks.
@@ -228,13 +228,13 @@ namespace TrackingANPR
 
         private void rd_desc_CheckedChanged(object sender, EventArgs e)
         {
-            string text = rd_asc.Checked ? "asc" : "desc";
+            string sort = rd_asc.Checked ? "asc" : "desc";
             // One handler serves both radios, and comparing with _sort keeps a single toggle from
             // reversing the lists twice. The lists are reversed in place rather than reloaded, so
             // the ID numbers travel with their rows.
-            if (text != _sort)
+            if (sort != _sort)
             {
-                _sort = text;
+                _sort = sort;
                 _plates.Reverse();
                 _rows.Reverse();
                 foreach (Bitmap thumb in _imagePlates.Values.Concat(_imageFrames.Values))
@@ -247,35 +247,33 @@ namespace TrackingANPR
 
         /// <summary>
         /// Opens the plate or frame picture on those columns and the details popup on any other
-        /// column. It acts on _session, set by the MouseClick that comes before the double click,
+        /// column. It acts on _plate, set by the MouseClick that comes before the double click,
         /// not on e.RowIndex.
         /// </summary>
         private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (_session == null)
+            if (_plate == null)
             {
                 return;
             }
             if (e.ColumnIndex == COL_PLATE)
             {
-                Plate session = _session;
-                if (File.Exists(Program.saveDir + session.platePath))
+                if (File.Exists(Program.saveDir + _plate.platePath))
                 {
-                    Process.Start(Program.saveDir + session.platePath);
+                    Process.Start(Program.saveDir + _plate.platePath);
                 }
             }
             else if (e.ColumnIndex == COL_FRAME)
             {
-                Plate session = _session;
-                if (File.Exists(Program.saveDir + session.framePath))
+                if (File.Exists(Program.saveDir + _plate.framePath))
                 {
-                    Process.Start(Program.saveDir + session.framePath);
+                    Process.Start(Program.saveDir + _plate.framePath);
                 }
             }
             else
             {
                 PopupPlate popupPlate = new PopupPlate();
-                if (popupPlate.ShowDialog(_session) == DialogResult.OK)
+                if (popupPlate.ShowDialog(_plate) == DialogResult.OK)
                 {
                     LoadPlates();
                 }
@@ -287,12 +285,12 @@ namespace TrackingANPR
             int rowIndex = dataGridView1.HitTest(e.X, e.Y).RowIndex;
             if (rowIndex < 0)
             {
-                _session = null;
+                _plate = null;
                 TGMTform.UnselectDatagridview(dataGridView1);
             }
             else
             {
-                _session = _plates[rowIndex];
+                _plate = _plates[rowIndex];
             }
         }
 
@@ -382,8 +380,8 @@ namespace TrackingANPR
             PlateGroup plateGroup = _plateGroups.FirstOrDefault(g => g.id == row.plate.group_id);
             if (plateGroup != null && plateGroup.showColor)
             {
-                Color fromHtml = ColorTranslator.FromHtml(plateGroup.color);
-                dataGridView1.Rows[e.RowIndex].Cells[COL_GROUP].Style.BackColor = fromHtml;
+                Color color = ColorTranslator.FromHtml(plateGroup.color);
+                dataGridView1.Rows[e.RowIndex].Cells[COL_GROUP].Style.BackColor = color;
             }
             else
             {
@@ -395,14 +393,14 @@ namespace TrackingANPR
         {
             // Draws a 20 px box centred in the cell. For the 50 px checkbox column the side inset
             // is (50 - 20) / 2 = 15, and for a 100 px row the top inset is 40.
-            int num = 20;
-            int num2 = (e.CellBounds.Width - num) / 2;
-            int num3 = (e.CellBounds.Height - num) / 2;
+            int boxSize = 20;
+            int offsetX = (e.CellBounds.Width - boxSize) / 2;
+            int offsetY = (e.CellBounds.Height - boxSize) / 2;
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && dataGridView1.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
             {
                 bool value = (bool)dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
                 e.PaintBackground(e.CellBounds, true);
-                ControlPaint.DrawCheckBox(e.Graphics, e.CellBounds.X + num2, e.CellBounds.Y + num3, e.CellBounds.Width - 2 * num2, e.CellBounds.Height - 2 * num3, value ? ButtonState.Checked : ButtonState.Normal);
+                ControlPaint.DrawCheckBox(e.Graphics, e.CellBounds.X + offsetX, e.CellBounds.Y + offsetY, e.CellBounds.Width - 2 * offsetX, e.CellBounds.Height - 2 * offsetY, value ? ButtonState.Checked : ButtonState.Normal);
                 // Handled stops the grid from painting its own checkbox over this one.
                 e.Handled = true;
             }
@@ -415,21 +413,19 @@ namespace TrackingANPR
             int columnIndex = dataGridView1.HitTest(point.X, point.Y).ColumnIndex;
             if (rowIndex < 0)
             {
-                _session = null;
+                _plate = null;
                 // Cancels the menu when the right click is not on a row.
                 e.Cancel = true;
                 return;
             }
-            _session = _plates[rowIndex];
+            _plate = _plates[rowIndex];
             if (columnIndex == COL_FRAME)
             {
-                Plate session = _session;
-                _imagePath = Program.saveDir + session.framePath;
+                _imagePath = Program.saveDir + _plate.framePath;
             }
             else if (columnIndex == COL_PLATE)
             {
-                Plate session = _session;
-                _imagePath = Program.saveDir + session.platePath;
+                _imagePath = Program.saveDir + _plate.platePath;
             }
             else
             {
@@ -443,7 +439,7 @@ namespace TrackingANPR
             {
                 return;
             }
-            string fullPath = System.IO.Path.GetFullPath(this._imagePath);
+            string fullPath = System.IO.Path.GetFullPath(_imagePath);
             // A file drop list makes a paste in a folder copy the file itself rather than its
             // path.
             Clipboard.SetFileDropList(new StringCollection
@@ -478,18 +474,17 @@ namespace TrackingANPR
             {
                 return;
             }
-            string text = System.IO.Path.GetFullPath(_imagePath);
+            string fullPath = System.IO.Path.GetFullPath(_imagePath);
             // /select opens the folder with the file highlighted, and the path is quoted so spaces
             // in it survive.
-            string arguments = "/select, \"" + text + "\"";
+            string arguments = "/select, \"" + fullPath + "\"";
             Process.Start("explorer.exe", arguments);
         }
 
         private void workerExport_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             var filter = (Tuple<List<int>, string, bool>)e.Argument;
-            bool flag = PlateMgr.ExportExcel(_excelPath, filter.Item1, filter.Item2, filter.Item3);
-            e.Result = flag;
+            e.Result = PlateMgr.ExportExcel(_excelPath, filter.Item1, filter.Item2, filter.Item3);
         }
 
         private void workerExport_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -502,8 +497,7 @@ namespace TrackingANPR
                 MessageBox.Show("Có thể file excel đang mở, vui lòng kiểm tra lại", "Xuất file excel thất bại", MessageBoxButtons.OK);
                 return;
             }
-            DialogResult dialogResult = MessageBox.Show("Bạn có muốn mở file excel?", "Save thành công", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            if (dialogResult == DialogResult.Yes)
+            if (MessageBox.Show("Bạn có muốn mở file excel?", "Save thành công", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 Process.Start(_excelPath);
             }
@@ -517,8 +511,8 @@ namespace TrackingANPR
             // cb_group line up with _plateGroups.
             _plateGroups.Add(new PlateGroup(-1, "Chưa có nhóm", false, false, ""));
             cb_group.Items.Add("Chưa có nhóm");
-            string text = string.Format("select * from PlateGroup where isDeleted='0'", new object[0]);
-            DataSet dataSet = TGMTsqlite.GetInstance().LoadData(text);
+            string query = "select * from PlateGroup where isDeleted='0'";
+            DataSet dataSet = TGMTsqlite.GetInstance().LoadData(query);
             // When the query fails or returns no groups, only the pseudo group is listed. Neither
             // the saved selection nor SelectAll is applied.
             if (dataSet == null)
@@ -538,19 +532,16 @@ namespace TrackingANPR
             }
             // The selection is stored as comma-separated indices, for example "0,2,3". Each part
             // must parse as an integer.
-            string text2 = TGMTregistry.GetInstance().ReadString(this.Name + "selectedIndices", "");
-            if (!string.IsNullOrEmpty(text2))
+            string selectedIndices = TGMTregistry.GetInstance().ReadString(this.Name + "selectedIndices", "");
+            if (!string.IsNullOrEmpty(selectedIndices))
             {
-                string[] array = text2.Split(new char[]
+                string[] parts = selectedIndices.Split(',');
+                int[] indices = new int[parts.Length];
+                for (int i = 0; i < parts.Length; i++)
                 {
-                    ','
-                });
-                int[] array2 = new int[array.Length];
-                for (int i = 0; i < array.Length; i++)
-                {
-                    array2[i] = int.Parse(array[i]);
+                    indices[i] = int.Parse(parts[i]);
                 }
-                cb_group.SelectedIndices = array2.ToList();
+                cb_group.SelectedIndices = indices.ToList();
             }
             else
             {
@@ -569,8 +560,8 @@ namespace TrackingANPR
             _imagePlates.Clear();
             _imageFrames.Clear();
             _rows.Clear();
-            List<int> list = PlateGroupMgr.GetSelectedGroup(_plateGroups, cb_group.SelectedIndices);
-            _plates = PlateMgr.LoadPlates(list, txt_search.Text);
+            List<int> groupIDs = PlateGroupMgr.GetSelectedGroup(_plateGroups, cb_group.SelectedIndices);
+            _plates = PlateMgr.LoadPlates(groupIDs, txt_search.Text);
             for (int i = 0; i < _plates.Count; i++)
             {
                 Plate plate = _plates[i];

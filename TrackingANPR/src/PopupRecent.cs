@@ -52,11 +52,11 @@ namespace TrackingANPR
             listView1.Items.Clear();
             // Empty pieces, from a blank value or from leading, trailing or doubled ';', are
             // skipped, so the ID column still counts 1, 2, 3 without gaps.
-            string[] bssids = TGMTregistry.GetInstance().ReadString("streams", "").Split(';');
+            string[] streams = TGMTregistry.GetInstance().ReadString("streams", "").Split(';');
             int indx = 0;
-            for (int i = 0; i < bssids.Length; i++)
+            for (int i = 0; i < streams.Length; i++)
             {
-                var v = bssids[i];
+                var v = streams[i];
                 if (v == "")
                     continue;
                 ListViewItem item = new ListViewItem((++indx).ToString());
