@@ -728,17 +728,17 @@ namespace TrackingANPR
                 }
 
                 Directory.CreateDirectory(Path.Combine(Program.saveDir, "plates\\" + plate.alphanumeric));
-                string platePath2 = Path.Combine("plates\\" + plate.alphanumeric, Path.GetFileName(platePath));
-                string framePath2 = Path.Combine("plates\\" + plate.alphanumeric, Path.GetFileName(framePath));
+                string plateCopyPath = Path.Combine("plates\\" + plate.alphanumeric, Path.GetFileName(platePath));
+                string frameCopyPath = Path.Combine("plates\\" + plate.alphanumeric, Path.GetFileName(framePath));
                 if (File.Exists(Path.Combine(Program.saveDir, platePath)))
                 {
-                    File.Copy(Path.Combine(Program.saveDir, platePath), Path.Combine(Program.saveDir, platePath2), true);
-                    existPlate.platePath = platePath2;
+                    File.Copy(Path.Combine(Program.saveDir, platePath), Path.Combine(Program.saveDir, plateCopyPath), true);
+                    existPlate.platePath = plateCopyPath;
                 }
                 if (File.Exists(Path.Combine(Program.saveDir, framePath)))
                 {
-                    File.Copy(Path.Combine(Program.saveDir, framePath), Path.Combine(Program.saveDir, framePath2), true);
-                    existPlate.framePath = framePath2;
+                    File.Copy(Path.Combine(Program.saveDir, framePath), Path.Combine(Program.saveDir, frameCopyPath), true);
+                    existPlate.framePath = frameCopyPath;
                 }
 
                 existPlate.count++;

@@ -40,9 +40,9 @@ namespace TrackingANPR
         }
 
         /// <summary>
-        /// flag is PlateReader.Read's multiLine: a squarish two-row plate is read as two lines.
+        /// multiLine is passed on to PlateReader.Read: a squarish two-row plate is read as two lines.
         /// </summary>
-        public VehiclePlate Read(Bitmap plate, bool flag)
+        public VehiclePlate Read(Bitmap plate, bool multiLine)
         {
             PlateReader reader;
             lock (m_lock)
@@ -62,7 +62,7 @@ namespace TrackingANPR
 
             try
             {
-                return reader.Read(plate, flag);
+                return reader.Read(plate, multiLine);
             }
             finally
             {

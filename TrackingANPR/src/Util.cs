@@ -128,7 +128,7 @@ namespace TrackingANPR
             for (int i = 0; i < rects.Count; i++)
             {
                 var rect = rects[i];
-                int sz = (int)(rect.Width * rect.Height);
+                int sz = rect.Width * rect.Height;
                 if (sz > maxSz)
                 {
                     maxSz = sz;

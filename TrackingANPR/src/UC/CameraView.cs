@@ -475,7 +475,7 @@ namespace TrackingANPR.UC
         private void btn_takePicture_Click(object sender, EventArgs e)
         {
             var time = DateTime.Now;
-            var filename = $@"{Application.StartupPath}\{"input"}\{time.ToString("yyyy-MM-dd__HH-mm-ss")}{".jpg"}";
+            var filename = $@"{Application.StartupPath}\input\{time.ToString("yyyy-MM-dd__HH-mm-ss")}.jpg";
             if (_displayWall == null)
             {
                 MessageBox.Show("Camera chưa kết nối", "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -234,7 +234,7 @@ namespace TrackingANPR.UC
 
             try
             {
-                // --- STEP 1: LẤY DỮ LIỆU VÀ CHUYỂN BASE64 ---
+                // --- LẤY DỮ LIỆU VÀ CHUYỂN BASE64 ---
                 string pPath = "";
                 string fPath = "";
                 string plateText = "";
@@ -260,8 +260,7 @@ namespace TrackingANPR.UC
                 // Chuyển đổi Base64 ở Background Thread
                 var (plateBase64, frameBase64) = await Task.Run(() =>
                 {
-                    var frameToUse = frameSnapshot;
-                    return (TGMTimage.ImageToBase64(plateSnapshot), TGMTimage.ImageToBase64(frameToUse));
+                    return (TGMTimage.ImageToBase64(plateSnapshot), TGMTimage.ImageToBase64(frameSnapshot));
                 });
 
                 var data = new Dictionary<string, string>()
